@@ -6,6 +6,7 @@ namespace PluginMELVELOR
 {
     class CeProcess
     {
+        [StructLayout(LayoutKind.Sequential)]
         public class ProcessInfo
         {
             public IntPtr hProcess = IntPtr.Zero;
