@@ -28,7 +28,7 @@ namespace PluginMELVELOR
             if (pi == null)
                 pi = new ProcessInfo();
             byte[] si = new byte[128];
-            return CreateProcess(ExeName, CmdLine, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, si, pi) != 0 ? true : false;
+            return CreateProcess(ExeName, CmdLine, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, si, pi) != 0;
         }
 
         [DllImport("coredll.dll")]
