@@ -15,12 +15,12 @@ namespace PluginMELVELOR
             public int ThreadId = 0;
         }
 
-        [DllImport("CoreDll.DLL", SetLastError = true)]
+        [DllImport("coredll.dll", SetLastError = true)]
         static extern int CreateProcess(string imageName, string cmdLine,
            IntPtr lpProcessAttributes, IntPtr lpThreadAttributes,
            int boolInheritHandles, int dwCreationFlags, IntPtr lpEnvironment,
            IntPtr lpszCurrentDir, byte[] si, ProcessInfo pi);
-        [DllImport("CoreDll.dll")]
+        [DllImport("coredll.dll")]
         extern static int GetLastError();
 
         public static bool CreateProcess(string ExeName, string CmdLine, ProcessInfo pi)
